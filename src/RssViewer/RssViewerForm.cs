@@ -28,7 +28,7 @@ public sealed class RssViewerForm : Form {
 			}
 		};
 		loadButton.Click += (sender, e) => ShowErrors(() => LoadFeed(string.Format(addressBox.Text, symbolsBox.Text)));
-		addressBox.Text = Resources2.GetResourceManager().GetString("FeedUrl", Resources2.GetCulture());
+		addressBox.Text = Resources.GetResourceManager().GetString("FeedUrl", Resources.GetCulture());
 		newsList.Columns.Add("Date", 200);
 		newsList.Columns.Add("Title", 560);
 		newsList.ItemSelectionChanged += (sender, e) => {

@@ -103,18 +103,17 @@ internal static class StringDecoder {
 
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 [DebuggerNonUserCode]
-internal sealed class Resources2 {
+internal sealed class Resources {
 	private static ResourceManager resourceManagerCache;
 
 	private static CultureInfo resourceCulture;
 
-	internal Resources2() {
+	internal Resources() {
 	}
 
 	internal static ResourceManager GetResourceManager() {
 		if (object.ReferenceEquals(resourceManagerCache, null)) {
-			ResourceManager resourceManager = new ResourceManager(StringDecoder.DecryptString(198535131), typeof(Resources2).Assembly);
-			resourceManagerCache = resourceManager;
+			resourceManagerCache = new ResourceManager(StringDecoder.DecryptString(198535131), typeof(Resources).Assembly);
 		}
 		return resourceManagerCache;
 	}
