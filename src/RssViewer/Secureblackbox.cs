@@ -35,11 +35,11 @@ internal static class StringDecoder {
 					Assembly executingAssembly = Assembly.GetExecutingAssembly();
 					hexMode = false;
 					reader = new BinaryReader(executingAssembly.GetManifestResourceStream("\u2004\u2006\u2008\u2000\u2009\u2006\u2000\u2000\u2004\u2006\u2005\u2005\u2000"));
-					short num2 = (short)(reader.ReadInt16() ^ -25623);
-					if (num2 == 0) {
+					short sharedKeyLength = (short)(reader.ReadInt16() ^ -25623);
+					if (sharedKeyLength == 0) {
 						keyLength = (short)(reader.ReadInt16() ^ -32339);
 					} else {
-						sharedKey = reader.ReadBytes(num2);
+						sharedKey = reader.ReadBytes(sharedKeyLength);
 					}
 					tokenKey = executingAssembly.GetName().GetPublicKeyToken();
 					if (tokenKey != null && tokenKey.Length == 0) {
@@ -48,42 +48,42 @@ internal static class StringDecoder {
 				}
 				int position = id ^ 198533864;
 				reader.BaseStream.Position = position;
-				byte[] array;
+				byte[] key;
 				if (sharedKey != null) {
-					array = sharedKey;
+					key = sharedKey;
 				} else {
-					short num4;
+					short stringKeyLength;
 					if (keyLength == -1) {
-						num4 = (short)(reader.ReadInt16() ^ 19247 ^ position);
+						stringKeyLength = (short)(reader.ReadInt16() ^ 19247 ^ position);
 					} else {
-						num4 = keyLength;
+						stringKeyLength = keyLength;
 					}
-					array = ((num4 != 0) ? reader.ReadBytes(num4) : null);
+					key = stringKeyLength != 0 ? reader.ReadBytes(stringKeyLength) : null;
 				}
-				int num5 = reader.ReadInt32() ^ position ^ 413500278;
-				bool flag = (num5 & 0x80000000u) != 0u;
-				if (flag) {
-					num5 &= int.MaxValue;
+				int length = reader.ReadInt32() ^ position ^ 413500278;
+				bool singleByteChars = (length & 0x80000000u) != 0u;
+				if (singleByteChars) {
+					length &= int.MaxValue;
 				}
-				byte[] array2 = StreamCipher.Decrypt(array, reader.ReadBytes(num5));
+				byte[] bytes = StreamCipher.Decrypt(key, reader.ReadBytes(length));
 				if ((tokenKey != null) != hexMode) {
-					for (int index = 0; index < num5; index++) {
-						byte b = tokenKey[index & 7];
-						b = (byte)((b << 3) | (b >> 5));
-						array2[index] = (byte)(array2[index] ^ b);
+					for (int index = 0; index < length; index++) {
+						byte tokenByte = tokenKey[index & 7];
+						tokenByte = (byte)((tokenByte << 3) | (tokenByte >> 5));
+						bytes[index] = (byte)(bytes[index] ^ tokenByte);
 					}
 				}
-				if (flag && !hexMode) {
-					char[] array3 = new char[num5];
-					for (int charIndex = 0; charIndex < num5; charIndex++) {
-						array3[charIndex] = (char)array2[charIndex];
+				if (singleByteChars && !hexMode) {
+					char[] chars = new char[length];
+					for (int charIndex = 0; charIndex < length; charIndex++) {
+						chars[charIndex] = (char)bytes[charIndex];
 					}
-					text = new string(array3);
+					text = new string(chars);
 				} else {
-					text = Encoding.Unicode.GetString(array2, 0, array2.Length);
+					text = Encoding.Unicode.GetString(bytes, 0, bytes.Length);
 				}
 				if (hexMode) {
-					text = (id + num5 ^ 936568).ToString("X");
+					text = (id + length ^ 936568).ToString("X");
 				}
 				text = string.Intern(text);
 				cache.Add(id, text);
@@ -152,22 +152,22 @@ public sealed class TickerTypeBinder : SerializationBinder {
 }
 
 internal static class StreamCipher {
-	public static byte[] Decrypt(byte[] data, byte[] buffer) {
-		byte b = data[1];
-		int num = buffer.Length;
-		byte b2 = (byte)((num + 11) ^ (b + 7));
-		uint num2 = (uint)(data[0] | (data[2] << 8)) + ((uint)b2 << 3);
-		ushort num3 = 0;
-		for (int k = 0; k < num; k++) {
+	public static byte[] Decrypt(byte[] key, byte[] buffer) {
+		byte keyByte = key[1];
+		int length = buffer.Length;
+		byte previous = (byte)((length + 11) ^ (keyByte + 7));
+		uint state = (uint)(key[0] | (key[2] << 8)) + ((uint)previous << 3);
+		ushort randomBits = 0;
+		for (int k = 0; k < length; k++) {
 			if ((k & 1) == 0) {
-				num2 = num2 * 214013u + 2531011u;
-				num3 = (ushort)(num2 >> 16);
+				state = state * 214013u + 2531011u;
+				randomBits = (ushort)(state >> 16);
 			}
-			byte b3 = (byte)num3;
-			num3 = (ushort)(num3 >> 8);
-			byte b4 = buffer[k];
-			buffer[k] = (byte)(b4 ^ b ^ (byte)(b2 + 3) ^ b3);
-			b2 = b4;
+			byte randomByte = (byte)randomBits;
+			randomBits = (ushort)(randomBits >> 8);
+			byte cipherByte = buffer[k];
+			buffer[k] = (byte)(cipherByte ^ keyByte ^ (byte)(previous + 3) ^ randomByte);
+			previous = cipherByte;
 		}
 		return buffer;
 	}
