@@ -131,7 +131,7 @@ internal static class AppStartup {
 	[STAThread]
 	private static void Main() {
 		Application.EnableVisualStyles();
-		Application.SetCompatibleTextRenderingDefault(defaultValue: false);
+		Application.SetCompatibleTextRenderingDefault(false);
 		Application.Run(new RssViewerForm());
 	}
 }
