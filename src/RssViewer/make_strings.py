@@ -11,19 +11,19 @@ STRINGS = {
 }
 
 def encrypt(key, plain):
-    b = key[1]
-    b2 = ((len(plain) + 11) ^ (b + 7)) & 0xFF
-    num2 = ((key[0] | (key[2] << 8)) + (b2 << 3)) & 0xFFFFFFFF
-    num3 = 0
+    key_byte = key[1]
+    previous = ((len(plain) + 11) ^ (key_byte + 7)) & 0xFF
+    state = ((key[0] | (key[2] << 8)) + (previous << 3)) & 0xFFFFFFFF
+    random_bits = 0
     out = bytearray()
     for k, p in enumerate(plain):
         if k % 2 == 0:
-            num2 = (num2 * 214013 + 2531011) & 0xFFFFFFFF
-            num3 = num2 >> 16
-        c = p ^ b ^ ((b2 + 3) & 0xFF) ^ (num3 & 0xFF)
-        num3 >>= 8
-        out.append(c)
-        b2 = c
+            state = (state * 214013 + 2531011) & 0xFFFFFFFF
+            random_bits = state >> 16
+        cipher_byte = p ^ key_byte ^ ((previous + 3) & 0xFF) ^ (random_bits & 0xFF)
+        random_bits >>= 8
+        out.append(cipher_byte)
+        previous = cipher_byte
     return bytes(out)
 
 table = bytearray(struct.pack("<hh", 0 ^ -25623, 3 ^ -32339))
